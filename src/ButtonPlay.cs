@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ButtonPlay : MonoBehaviour {
+
+	void Click () {
+
+		// Loads the scene named "Level" by name; that scene must be in the build list.
+		Application.LoadLevel ("Level");
+
+	}
+}
