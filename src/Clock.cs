@@ -80,10 +80,9 @@ public class Clock : MonoBehaviour {
 				outOfTime ();
 			}
 		} else {
-		// Builds the start time from saved parts; a year of 0, as left by resetGame, is outside
-		// DateTime's range and throws.
+		// Builds the start time from saved parts, as PlayGame stored them.
 		lastDate = new DateTime (PlayerPrefs.GetInt ("year"), PlayerPrefs.GetInt ("month"), PlayerPrefs.GetInt ("day"),
-		                         PlayerPrefs.GetInt ("hour"), PlayerPrefs.GetInt ("minute"), PlayerPrefs.GetInt ("second"));
+		                         PlayerPrefs.GetInt ("hour"), PlayerPrefs.GetInt ("minute"), PlayerPrefs.GetInt ("Second"));
 		newDate = new DateTime (DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day,
 		                        DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second);
 		TimeSpan difference = newDate - lastDate;
@@ -164,7 +163,7 @@ public class Clock : MonoBehaviour {
 
 	void resetGame () {
 		GameObject.Find ("Settings").GetComponent<GameSettings> ().resetGame ();
-		Application.LoadLevel ("Level");
+		Application.LoadLevel ("LoadMenu");
 	}
 
 	

@@ -68,7 +68,7 @@ public class GameSettings : MonoBehaviour {
 		}
 		PlayerPrefs.SetInt ("hour", 0);
 		PlayerPrefs.SetInt ("minute", 0);
-		// Note the capital S; Clock reads "second", so that key is left untouched here.
+		// Note the capital S, as PlayGame and Clock spell it.
 		PlayerPrefs.SetInt ("Second", 0);
 		PlayerPrefs.SetInt ("day", 0);
 		PlayerPrefs.SetInt ("month", 0);

@@ -99,6 +99,12 @@ public class MainCameraEffects : MonoBehaviour {
 			return;
 		}
 	}
+	void correctMainCamera(){
+		resetVals();
+	}
+	void changeCam(){
+		toggleOffCamera();
+	}
 	//ENDGAME
 	void zoomIn(){
 		Camera.main.fieldOfView = 5;

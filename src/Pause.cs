@@ -27,6 +27,7 @@ public class Pause : MonoBehaviour {
         //Get the PlayerPref Variable (Filter)
         if (PlayerPrefs.GetInt("Filter") == 0) m_filterOn = true;
         else m_filterOn = false;
+        m_filter.SetActive(m_filterOn);
 	}
 	
 	public void PauseGame(){
