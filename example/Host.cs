@@ -56,7 +56,7 @@ public static class Host {
 			GameObject.Find ("Player").SendMessage ("OnTriggerEnter2D", Find (rest).GetComponent<Collider2D> ());
 			break;
 		case "click":
-			Find (words [1]).SendMessage (words [2]);
+			Find (rest.Substring (0, rest.LastIndexOf (' '))).SendMessage (words.Last ());
 			break;
 		case "show":
 			Show ();

@@ -75,8 +75,9 @@ namespace UnityEngine {
 		public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
 
 		public override string ToString () {
-			return "renderer " + (enabled ? "on" : "off") + " colour " + material.color + " layer " + sortingLayerName
-				+ " offset " + material.GetTextureOffset ("_MainTex");
+			Vector2 offset = material.GetTextureOffset ("_MainTex");
+			return "renderer " + (enabled ? "on" : "off") + " colour " + material.color
+				+ (sortingLayerName == "Default" ? "" : " layer " + sortingLayerName) + (offset.y == 0 ? "" : " offset " + offset);
 		}
 	}
 
@@ -227,7 +228,7 @@ namespace UnityEngine.UI {
 		public Color color = new Color (1, 1, 1);
 
 		public override string ToString () {
-			return "image " + (enabled ? "on " : "off ") + (sprite == null ? "" : sprite.name) + " colour " + color;
+			return "image " + (enabled ? "on" : "off") + (sprite == null ? "" : " " + sprite.name) + " colour " + color;
 		}
 	}
 
