@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -22,6 +23,13 @@ public class Game : IDisposable {
 		Host.Start (scene);
 	}
 
+	// The start time as the Play door stores it, some time ago, with more prefs after it.
+	public static (string, int)[] Started (TimeSpan ago, params (string, int)[] more) {
+		DateTime t = DateTime.Now - ago;
+		return new[] { ("year", t.Year), ("month", t.Month), ("day", t.Day), ("hour", t.Hour), ("minute", t.Minute),
+			("Second", t.Second), ("FirstPlay", 1) }.Concat (more).ToArray ();
+	}
+
 	public string printed { get { return output.ToString (); } }
 
 	public Game Do (params string[] commands) {
@@ -31,12 +39,18 @@ public class Game : IDisposable {
 	}
 
 	public static GameObject Find (string name) {
-		return GameObject.Find (name);
+		return Engine.Objects ().First (o => o.name == name);
 	}
 
 	public static T Get<T> (string name) where T : class {
-		return GameObject.Find (name).GetComponent<T> ();
+		return Find (name).GetComponent<T> ();
 	}
+
+	public static Vector3 At (string name) {
+		return Find (name).transform.position;
+	}
+
+	public static string Scene { get { return Scenes.buildList [Application.loadedLevel]; } }
 
 	public void Dispose () {
 		Console.SetOut (console);

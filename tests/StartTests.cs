@@ -12,12 +12,11 @@ public class StartTests {
 			Assert.Equal (1, PlayerPrefs.GetInt ("firstBoot"));
 			PlayerPrefs.SetInt ("snoozeCount", 1);
 			game.Do ("frames 90");
-			Assert.Equal (0, Application.loadedLevel);
+			Assert.Equal ("Logo", Game.Scene);
 			game.Do ("frames 21");
-			Assert.Equal (1, Application.loadedLevel);
-			Assert.NotNull (Game.Find ("MenuController"));
+			Assert.Equal ("PreMenu", Game.Scene);
 			PlayerPrefs.path = PlayerPrefs.path;
-			Host.Start ("Logo");
+			Host.Start (null);
 			Assert.Equal (1, PlayerPrefs.GetInt ("snoozeCount"));
 			Assert.DoesNotContain ("Error", game.printed);
 		}
