@@ -27,7 +27,7 @@ public class Game : IDisposable {
 	public static (string, int)[] Started (TimeSpan ago, params (string, int)[] more) {
 		DateTime t = DateTime.Now - ago;
 		return new[] { ("year", t.Year), ("month", t.Month), ("day", t.Day), ("hour", t.Hour), ("minute", t.Minute),
-			("Second", t.Second), ("FirstPlay", 1) }.Concat (more).ToArray ();
+			("Second", t.Second), ("FirstPlay", 1), ("firstBoot", 1) }.Concat (more).ToArray ();
 	}
 
 	public string printed { get { return output.ToString (); } }
