@@ -130,7 +130,7 @@ namespace UnityEngine {
 		}
 
 		public override string ToString () {
-			return "animator " + state + " " + string.Join (" ", parameters.Select (p => p.Key + "=" + p.Value));
+			return "animator" + (state == null ? "" : " " + state) + string.Concat (parameters.Select (p => " " + p.Key + "=" + p.Value));
 		}
 	}
 
