@@ -30,6 +30,11 @@ public class Game : IDisposable {
 			("Second", t.Second), ("FirstPlay", 1), ("firstBoot", 1) }.Concat (more).ToArray ();
 	}
 
+	// The Level entered just after the Play door stored its start time.
+	public static Game Level (params (string, int)[] prefs) {
+		return new Game ("Level", Started (TimeSpan.Zero, prefs));
+	}
+
 	public string printed { get { return output.ToString (); } }
 
 	public Game Do (params string[] commands) {

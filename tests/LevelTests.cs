@@ -1,13 +1,8 @@
-using System;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
 public class LevelTests {
-
-	static Game Level (params (string, int)[] prefs) {
-		return new Game ("Level", Game.Started (TimeSpan.Zero, prefs));
-	}
 
 	static Rigidbody2D Body { get { return Game.Get<Rigidbody2D> ("Player"); } }
 
@@ -19,7 +14,7 @@ public class LevelTests {
 
 	[Fact]
 	public void RunnerIsPushedToMaxSpeedAndJumpsHighOrLowOnlyWhenGroundedAndUnlocked () {
-		using (Game game = Level ()) {
+		using (Game game = Game.Level ()) {
 			game.Do ("frames 1");
 			Assert.Equal (5, Body.velocity.x);
 			Assert.Equal (0.2f, Jump (game, "key X"), 3);
@@ -39,7 +34,7 @@ public class LevelTests {
 
 	[Fact]
 	public void PiecesCountOnTheHudStayCollectedAndOpenTheirExitAtAHundred () {
-		using (Game game = Level (("greenCount", 99))) {
+		using (Game game = Game.Level (("greenCount", 99))) {
 			game.Do ("frames 1", "touch Blue1", "touch Blue1");
 			Assert.Equal ("1/100", Game.Get<TextMesh> ("t_hub_blue").text);
 			Assert.Equal ("1", Game.Get<Text> ("t_black").text);
@@ -67,7 +62,7 @@ public class LevelTests {
 
 	[Fact]
 	public void HudLabelsStayInDuringQuickPickupsAndGoOutAfterTheLast () {
-		using (Game game = Level ()) {
+		using (Game game = Game.Level ()) {
 			game.Do ("frames 1", "touch Red1", "frames 60", "touch Yellow1", "frames 60");
 			Assert.Equal ("HUDin", Game.Get<Animation> ("t_red").clip);
 			Assert.Null (Game.Get<Animation> ("t_yellow").clip);
@@ -81,7 +76,7 @@ public class LevelTests {
 
 	[Fact]
 	public void DoorsMoveThePlayerWithTheRightBackgroundAndCamera () {
-		using (Game game = Level ()) {
+		using (Game game = Game.Level ()) {
 			game.Do ("frames 1", "touch door", "frames 1");
 			Assert.Equal (0, Time.timeScale);
 			Assert.Equal (0, Body.velocity.x);
@@ -109,7 +104,7 @@ public class LevelTests {
 
 	[Fact]
 	public void CameraEffectsSwitchTheOffCameraAfterTwelveAndResetPutsTheViewBack () {
-		using (Game game = Level ()) {
+		using (Game game = Game.Level ()) {
 			game.Do ("frames 1");
 			for (int i = 0; i < 12; i++)
 				game.Do ("click Main Camera applyRandomEffect");
@@ -127,7 +122,7 @@ public class LevelTests {
 
 	[Fact]
 	public void PauseFadesInWhileTimeStandsStillAndResumesOnTheSecondPress () {
-		using (Game game = Level (("Filter", 1))) {
+		using (Game game = Game.Level (("Filter", 1))) {
 			game.Do ("frames 1");
 			Assert.False (Game.Find ("FilterTV").activeSelf);
 			game.Do ("click Pause PauseGame", "frames 20");

@@ -1,17 +1,12 @@
-using System;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
 public class StageEventTests {
 
-	static Game Level (params (string, int)[] prefs) {
-		return new Game ("Level", Game.Started (TimeSpan.Zero, prefs));
-	}
-
 	[Fact]
 	public void SlowTimeHalvesTimeAndLocksJumpsUntilSpeedTimeAndAllFourColoursHideTheHubExit () {
-		using (Game game = Level ()) {
+		using (Game game = Game.Level ()) {
 			game.Do ("frames 1", "touch SlowTime");
 			Assert.Equal (0.5f, Time.timeScale);
 			Assert.True (Game.Get<PlayerControl> ("Player").jumpLocked);
@@ -30,7 +25,7 @@ public class StageEventTests {
 
 	[Fact]
 	public void StageNameAndColourPathsShowThemselvesForAWhile () {
-		using (Game game = Level ()) {
+		using (Game game = Game.Level ()) {
 			game.Do ("frames 1", "touch StageName", "touch ColorPath", "frames 7");
 			Assert.Equal ("1-1", Game.Get<Text> ("t_world_shadow").text);
 			Assert.Equal ("HUDin", Game.Get<Animation> ("t_world").clip);
@@ -45,7 +40,7 @@ public class StageEventTests {
 
 	[Fact]
 	public void EndGameStopsThePlayerAndRunsTheEndingUntilLoadMenuWithProgressReset () {
-		using (Game game = Level (("blueCount", 30), ("Blue1", 1))) {
+		using (Game game = Game.Level (("blueCount", 30), ("Blue1", 1))) {
 			game.Do ("frames 1", "touch EndGame");
 			Assert.Equal (0, Game.Get<Rigidbody2D> ("Player").gravityScale);
 			Assert.Equal (5, Camera.main.fieldOfView);
@@ -67,7 +62,7 @@ public class StageEventTests {
 
 	[Fact]
 	public void EndGameTwoResetsAndLoadsLoadMenu () {
-		using (Game game = Level (("redCount", 7), ("RedComplete", 1))) {
+		using (Game game = Game.Level (("redCount", 7), ("RedComplete", 1))) {
 			game.Do ("frames 1", "touch EndGame2", "frames 1");
 			Assert.Equal ("LoadMenu", Game.Scene);
 			Assert.Equal (0, PlayerPrefs.GetInt ("redCount"));
