@@ -3,7 +3,6 @@
 // it back; nothing is drawn, played or simulated. ToString gives the state that the host shows.
 using System.Collections.Generic;
 using System.Linq;
-using UnityEngine.EventSystems;
 
 namespace UnityEngine {
 

@@ -50,7 +50,7 @@ public class ClockTests {
 	[Fact]
 	public void CountdownShowsTheTimeLeftAndRingsAtSevenFiftyNine () {
 		Assert.Equal ("6*54", Countdown (new TimeSpan (1, 5, 0)));
-		Assert.Equal ("0*01", Countdown (new TimeSpan (7, 58, 0)));
+		Assert.Equal ("0*01", Countdown (new TimeSpan (7, 58, 50)));
 		Assert.Equal ("0*00 alarm", Countdown (new TimeSpan (7, 59, 0)));
 		Assert.Equal ("-1*59 alarm", Countdown (new TimeSpan (8, 0, 0)));
 	}

@@ -68,6 +68,9 @@ public class HubTests {
 	[Fact]
 	public void MenuObjectsStorePlayMoveThePlayerAndOpenPagesButBuyNothing () {
 		using (Game game = new Game ("Menu", ("tutorialOn", -1))) {
+			game.Do ("frames 1", "touch ButtonPlay", "frames 1");
+			Assert.Equal ("Level", Game.Scene);
+			Host.Start ("Menu");
 			game.Do ("frames 1", "touch BackMenu");
 			Assert.Equal (new Vector3 (-36, 45, 0), Game.At ("Player"));
 			game.Do ("touch RemoveAds");

@@ -106,8 +106,9 @@ public class LevelTests {
 	public void CameraEffectsSwitchTheOffCameraAfterTwelveAndResetPutsTheViewBack () {
 		using (Game game = Game.Level ()) {
 			game.Do ("frames 1");
-			for (int i = 0; i < 12; i++)
+			for (int i = 0; i < 40; i++)
 				game.Do ("click Main Camera applyRandomEffect");
+			Assert.DoesNotContain ("Error", game.printed);
 			bool off = Game.Find ("offcamera").activeSelf;
 			game.Do ("click Main Camera changeCam");
 			Assert.NotEqual (off, Game.Find ("offcamera").activeSelf);
