@@ -24,7 +24,8 @@ namespace UnityEngine {
 				Component c = (Component)obj;
 				c.destroyed = true;
 				c.gameObject.components.Remove (c);
-				Engine.invokes.RemoveAll (i => i.target == c);
+				if (c is MonoBehaviour)
+					((MonoBehaviour)c).CancelInvoke ();
 			}
 		}
 
