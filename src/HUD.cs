@@ -97,7 +97,7 @@ public class HUD : MonoBehaviour {
 		t_hub_blue.text = blueCount.ToString () + "/100";
 		// Unlike checkDoors this does not show the final text; the door stays open from the pickup
 		// that reaches 100 onward.
-		if (blueCount >= m_quantOpenDoor) {
+		if (blueCount == m_quantOpenDoor) {
 			PlayerPrefs.SetInt ("BlueComplete", 1);
 			GameObject.Find ("exitBlue").SetActive (false);
 			t_hub_blue.transform.position += new Vector3 (0, 0, 5000f);
@@ -119,7 +119,7 @@ public class HUD : MonoBehaviour {
 		t_green.text = greenCount.ToString ();
 		t_black.text = greenCount.ToString ();
 		t_hub_green.text = greenCount.ToString () + "/100";
-		if (greenCount >= m_quantOpenDoor) {
+		if (greenCount == m_quantOpenDoor) {
 			PlayerPrefs.SetInt ("GreenComplete", 1);
 			GameObject.Find ("exitGreen").SetActive (false);
 			t_hub_green.transform.position += new Vector3 (0, 0, 5000f);
@@ -141,7 +141,7 @@ public class HUD : MonoBehaviour {
 		t_red.text = redCount.ToString ();
 		t_black.text = redCount.ToString ();
 		t_hub_red.text = redCount.ToString () + "/100";
-		if (redCount >= m_quantOpenDoor) {
+		if (redCount == m_quantOpenDoor) {
 			PlayerPrefs.SetInt ("RedComplete", 1);
 			GameObject.Find ("exitRed").SetActive (false);
 			t_hub_red.transform.position += new Vector3 (0, 0, 5000f);
@@ -163,7 +163,7 @@ public class HUD : MonoBehaviour {
 		t_yellow.text = yellowCount.ToString ();
 		t_black.text = yellowCount.ToString ();
 		t_hub_yellow.text = yellowCount.ToString () + "/100";
-		if (yellowCount >= m_quantOpenDoor) {
+		if (yellowCount == m_quantOpenDoor) {
 			PlayerPrefs.SetInt ("YellowComplete", 1);
 			GameObject.Find ("exitYellow").SetActive (false);
 			t_hub_yellow.transform.position += new Vector3 (0, 0, 5000f);

@@ -179,7 +179,7 @@ public class MenuController : MonoBehaviour {
     {
         posSelected--;
         // Wraps to the last reachable button, so up from 0 gives 3.
-        if (posSelected < 0) posSelected = MAX_SELECT_ID;// MAX id is the latest acessible button
+        if (posSelected < 0 || posSelected > MAX_SELECT_ID) posSelected = MAX_SELECT_ID;// MAX id is the latest acessible button
         selectNewButton();
     }
     void selectNewButton()

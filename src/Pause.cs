@@ -57,6 +57,7 @@ public class Pause : MonoBehaviour {
 		tutorial_low.SetActive (false);
 		b_sound.SetActive (false);
 		tutorial_high.SetActive (false);
+		b_filter.SetActive (false);
 		// Pushes the text 500 units back instead of deactivating it; bringText sets its absolute
 		// position again.
 		t_paused.transform.position += new Vector3(0,0,500);

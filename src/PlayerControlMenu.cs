@@ -54,6 +54,13 @@ public class PlayerControlMenu : MonoBehaviour {
 		// A finished tutorial is removed on every later run.
 		if(tutorialOn == -1)
 			Destroy(m_tutorial);
+		// A restart in the right step shows it as tutorialF2 left it.
+		else if(tutorialOn == 1){
+			m_textLeft.SetActive(false);
+			m_blackLeft.SetActive(false);
+			m_texRight.transform.localPosition += new Vector3(0 ,0,500);
+			m_blackRight.transform.localPosition += new Vector3(0 ,0,500);
+		}
 	}
 	
 	// Update is called once per frame
@@ -66,9 +73,8 @@ public class PlayerControlMenu : MonoBehaviour {
 		if(ativo){
 			grounded = Physics2D.Linecast(transform.position, groundCheck.position, 1 << LayerMask.NameToLayer("Ground"));
 			
-			// && binds only to the key and button checks, so a mouse click gets in while airborne.
-			// regularMovement still jumps only when grounded.
-			if (Input.GetMouseButtonDown(0) || ((Input.GetKeyDown(KeyCode.X) || Input.GetKeyDown(KeyCode.Z)) || Input.GetKeyDown("joystick button 0") || Input.GetKeyDown("joystick button 1")) && grounded)
+			// Any input counts only when grounded, so no tap jumps while airborne.
+			if ((Input.GetMouseButtonDown(0) || ((Input.GetKeyDown(KeyCode.X) || Input.GetKeyDown(KeyCode.Z)) || Input.GetKeyDown("joystick button 0") || Input.GetKeyDown("joystick button 1"))) && grounded)
 				if (tutorialOn == -1)
 		            regularMovement();
 		        else
@@ -82,9 +88,10 @@ public class PlayerControlMenu : MonoBehaviour {
 
 	/// <summary>
 	/// Left step: forces a low jump, hides the left hints, pushes the pillar back 500 on z, and
-	/// moves to the right step after 1.5 s.
+	/// moves to the right step after 1.5 s. A second press while that runs does nothing.
 	/// </summary>
 	void RemoveLeftTutorial(){
+		if(!m_textLeft.activeSelf) return;
 		lowJump = true;
 		jump = true;
 		m_textLeft.SetActive(false);

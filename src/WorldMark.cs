@@ -3,7 +3,7 @@ using UnityEngine;
 public class WorldMark : MonoBehaviour {
 
     public GameObject backWhite1, backWhite2, backWhite3, keyHole;
-    public Color colorBlue = new Color(136, 188, 249),
+    public Color colorBlue = new Color(136 / 255f, 188 / 255f, 249 / 255f),
                 colorRed = new Color(0, 0, 0),
                 colorGreen = new Color(0, 0, 0),
                 colorYellow = new Color(0, 0, 0);

@@ -18,6 +18,8 @@ public class HubTests {
 			game.Do ("key Z", "frames 3");
 			Assert.False (Game.Find ("t_tutorialLeft").activeSelf);
 			Assert.Equal (0.1f, Rise (), 3);
+			game.Do ("key Z", "frames 3");
+			Assert.Equal (-500, Game.At ("whitePillar").z);
 			game.Do ("frames 90");
 			Assert.Equal (1, PlayerPrefs.GetInt ("tutorialOn"));
 			Assert.Equal (0, Game.At ("t_tutorialRight").z);
@@ -32,6 +34,11 @@ public class HubTests {
 			Assert.Null (GameObject.Find ("tutorial"));
 			game.Do ("key Escape", "frames 3");
 			Assert.Equal ("PreMenu", Game.Scene);
+			PlayerPrefs.SetInt ("tutorialOn", 1);
+			Host.Start ("Menu");
+			Assert.False (Game.Find ("t_tutorialLeft").activeSelf);
+			Assert.Equal (0, Game.At ("t_tutorialRight").z);
+			Assert.Equal (0, Game.At ("whitePillar").z);
 		}
 	}
 

@@ -48,6 +48,7 @@ public class LevelTests {
 			Assert.Equal (1, PlayerPrefs.GetInt ("GreenComplete"));
 			Assert.False (Game.Find ("exitGreen").activeSelf);
 			Assert.False (Game.Find ("finalTextGreen").activeSelf);
+			PlayerPrefs.SetInt ("redCount", 100);
 			Host.Start ("Level");
 			game.Do ("frames 1");
 			Assert.False (Game.Find ("Blue1").activeSelf);
@@ -57,6 +58,10 @@ public class LevelTests {
 			Assert.True (Game.Find ("finalTextGreen").activeSelf);
 			Assert.False (Game.Find ("exitGreen").activeSelf);
 			Assert.Equal (5000, Game.At ("t_hub_green").z);
+			game.Do ("touch Red1", "frames 91");
+			Assert.Equal ("101/100", Game.Get<TextMesh> ("t_hub_red").text);
+			Assert.Equal ("HUDout", Game.Get<Animation> ("t_red").clip);
+			Assert.DoesNotContain ("Error", game.printed);
 		}
 	}
 
@@ -132,6 +137,7 @@ public class LevelTests {
 			Assert.Equal (0, Game.At ("t_paused").z);
 			Assert.True (Game.Find ("tutorial_low").activeSelf);
 			Assert.Equal ("Filter: Off", Game.Get<Text> ("t_filter").text);
+			Assert.True (Game.Find ("b_filter").activeSelf);
 			game.Do ("click Pause ToggleFilter");
 			Assert.True (Game.Find ("FilterTV").activeSelf);
 			Assert.Equal (0, PlayerPrefs.GetInt ("Filter"));
@@ -146,6 +152,7 @@ public class LevelTests {
 			Assert.Equal (1, Time.timeScale);
 			Assert.Equal (500, Game.At ("Pause").z);
 			Assert.False (Game.Find ("tutorial_low").activeSelf);
+			Assert.False (Game.Find ("b_filter").activeSelf);
 		}
 	}
 }

@@ -80,6 +80,9 @@ public class TitleMenuTests {
 			Assert.Equal ("Sound: On", Game.Get<Text> ("b_sound").text);
 			game.Do ("click MenuController ExitOptions");
 			Assert.True (Game.Find ("b_Play").activeSelf);
+			game.Do ("click MenuController optionsPressed");
+			Step (game, 1);
+			Assert.Equal ("b_exit", Selected ());
 			game.Do ("click MenuController TwitterPressed", "click MenuController DevblogPressed");
 			Assert.Contains ("OpenURL https://twitter.com/example_dev", game.printed);
 			Assert.Contains ("OpenURL https://devblog.example/", game.printed);

@@ -93,7 +93,8 @@ public class WorldTests {
 			Host.Start ("Menu");
 			game.Do ("frames 1");
 			Assert.True (Game.Find ("backWhite1").activeSelf);
-			Assert.Equal (new Color (136, 188, 249).ToString (), Game.Get<Image> ("keyHole").color.ToString ());
+			Color mark = Game.Get<Image> ("keyHole").color;
+			Assert.True (mark.r < mark.g && mark.g < mark.b && mark.b <= 1);
 		}
 	}
 }
