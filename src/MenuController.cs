@@ -184,7 +184,7 @@ public class MenuController : MonoBehaviour {
     }
     void selectNewButton()
     {
-        _eventSystem.SetSelectedGameObject(buttons[posSelected].gameObject, new BaseEventData(_eventSystem));//select current button in array
+        _eventSystem.SetSelectedGameObject(buttons[posSelected], new BaseEventData(_eventSystem));//select current button in array
 
     }
     public void ExitPressed(){

@@ -12,15 +12,15 @@ public class StageName : MonoBehaviour {
     /// </summary>
     private void eventActive()
     {
-        world.gameObject.GetComponent<Animation>().Play("HUDin");
-        world.gameObject.GetComponent<UnityEngine.UI.Text>().text = stage;
-        b_world.gameObject.GetComponent<Animation>().Play("HUDin");
-        b_world.gameObject.GetComponent<UnityEngine.UI.Text>().text = stage;
+        world.GetComponent<Animation>().Play("HUDin");
+        world.GetComponent<UnityEngine.UI.Text>().text = stage;
+        b_world.GetComponent<Animation>().Play("HUDin");
+        b_world.GetComponent<UnityEngine.UI.Text>().text = stage;
         Invoke("hideText", 3f);
     }
 	
 	void hideText(){
-		world.gameObject.GetComponent<Animation>().Play("HUDout");
-		b_world.gameObject.GetComponent<Animation>().Play("HUDout");
+		world.GetComponent<Animation>().Play("HUDout");
+		b_world.GetComponent<Animation>().Play("HUDout");
 	}
 }
