@@ -21,7 +21,7 @@ public class HUD : MonoBehaviour {
 	int redCount;
 	int yellowCount;
 	/// <summary>
-	/// Pieces needed to open a door; the "/100" labels assume this value stays 100.
+	/// Pieces needed to open a door; the hub labels show it after each count.
 	/// </summary>
 	int m_quantOpenDoor = 100;
 	bool blueOut;
@@ -40,10 +40,10 @@ public class HUD : MonoBehaviour {
 		redCount = PlayerPrefs.GetInt ("redCount");
 		greenCount = PlayerPrefs.GetInt ("greenCount");
 		yellowCount = PlayerPrefs.GetInt ("yellowCount");
-		t_hub_blue.text = blueCount.ToString () + "/100";
-		t_hub_green.text = greenCount.ToString () + "/100";
-		t_hub_red.text = redCount.ToString () + "/100";
-		t_hub_yellow.text = yellowCount.ToString () + "/100";
+		t_hub_blue.text = blueCount.ToString () + "/" + m_quantOpenDoor;
+		t_hub_green.text = greenCount.ToString () + "/" + m_quantOpenDoor;
+		t_hub_red.text = redCount.ToString () + "/" + m_quantOpenDoor;
+		t_hub_yellow.text = yellowCount.ToString () + "/" + m_quantOpenDoor;
 		checkDoors ();
 	}
 
@@ -94,7 +94,7 @@ public class HUD : MonoBehaviour {
 		t_blue.text = blueCount.ToString ();
 		// The shared black label always shows the count of the last colour picked.
 		t_black.text = blueCount.ToString ();
-		t_hub_blue.text = blueCount.ToString () + "/100";
+		t_hub_blue.text = blueCount.ToString () + "/" + m_quantOpenDoor;
 		// Unlike checkDoors this does not show the final text; the door stays open from the pickup
 		// that reaches 100 onward.
 		if (blueCount == m_quantOpenDoor) {
@@ -118,7 +118,7 @@ public class HUD : MonoBehaviour {
 		PlayerPrefs.SetInt ("greenCount", greenCount);
 		t_green.text = greenCount.ToString ();
 		t_black.text = greenCount.ToString ();
-		t_hub_green.text = greenCount.ToString () + "/100";
+		t_hub_green.text = greenCount.ToString () + "/" + m_quantOpenDoor;
 		if (greenCount == m_quantOpenDoor) {
 			PlayerPrefs.SetInt ("GreenComplete", 1);
 			GameObject.Find ("exitGreen").SetActive (false);
@@ -140,7 +140,7 @@ public class HUD : MonoBehaviour {
 		PlayerPrefs.SetInt ("redCount", redCount);
 		t_red.text = redCount.ToString ();
 		t_black.text = redCount.ToString ();
-		t_hub_red.text = redCount.ToString () + "/100";
+		t_hub_red.text = redCount.ToString () + "/" + m_quantOpenDoor;
 		if (redCount == m_quantOpenDoor) {
 			PlayerPrefs.SetInt ("RedComplete", 1);
 			GameObject.Find ("exitRed").SetActive (false);
@@ -162,7 +162,7 @@ public class HUD : MonoBehaviour {
 		PlayerPrefs.SetInt ("yellowCount", yellowCount);
 		t_yellow.text = yellowCount.ToString ();
 		t_black.text = yellowCount.ToString ();
-		t_hub_yellow.text = yellowCount.ToString () + "/100";
+		t_hub_yellow.text = yellowCount.ToString () + "/" + m_quantOpenDoor;
 		if (yellowCount == m_quantOpenDoor) {
 			PlayerPrefs.SetInt ("YellowComplete", 1);
 			GameObject.Find ("exitYellow").SetActive (false);
