@@ -35,7 +35,7 @@ public class JoystickInput : MonoBehaviour {
 		if (Input.GetAxis("L2") != 0) {print ("L2");} 		//L2
 		// DpadX, DpadY, L2 and R2 are custom axes, so each must exist in the Input Manager or
 		// GetAxis throws.
-		if (Input.GetAxis("DpadX") != 0) {float horizAxis = Input.GetAxis("DpadX"); print(horizAxis);}		//DpadX
+		if (Input.GetAxis("DpadX") != 0) {print (Input.GetAxis ("DpadX"));}		//DpadX
 		if (Input.GetAxis("DpadY") != 0) {print (Input.GetAxis ("DpadY"));}		//DpadY
 		
 			//DPAD digital:  (no need for UTILITY mapping)

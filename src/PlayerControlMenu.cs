@@ -128,7 +128,6 @@ public class PlayerControlMenu : MonoBehaviour {
 					if (touchPosition.x > Screen.width / 2 )
 						jump = false;
 					else{
-						touchPosition = Input.mousePosition;
 						if (touchPosition.x <= Screen.width / 2)
 							RemoveLeftTutorial();
 					}

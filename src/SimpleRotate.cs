@@ -10,6 +10,6 @@ public class SimpleRotate : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Turns about one degree per second around z, independent of frame rate.
-		transform.Rotate(new Vector3(0, 0, (Time.deltaTime) / 1f));
+		transform.Rotate(new Vector3(0, 0, Time.deltaTime));
 	}
 }
