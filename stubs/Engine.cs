@@ -15,14 +15,14 @@ namespace UnityEngine {
 
 	public class Object {
 		public string name;
-		internal bool destroyed;
+		internal bool isDestroyed;
 
 		public static void Destroy (Object obj) {
 			if (obj is GameObject) {
 				((GameObject)obj).Remove ();
 			} else {
 				Component c = (Component)obj;
-				c.destroyed = true;
+				c.isDestroyed = true;
 				c.gameObject.components.Remove (c);
 				if (c is MonoBehaviour)
 					((MonoBehaviour)c).CancelInvoke ();
@@ -52,7 +52,7 @@ namespace UnityEngine {
 		public bool activeSelf { get { return active; } }
 
 		public bool activeInHierarchy {
-			get { return active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
+			get { return active && !isDestroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
 
 		public void SetActive (bool value) {
@@ -75,7 +75,7 @@ namespace UnityEngine {
 		internal void Remove () {
 			foreach (Transform child in transform.children.ToArray ())
 				child.gameObject.Remove ();
-			destroyed = true;
+			isDestroyed = true;
 			Engine.objects.Remove (this);
 			Engine.invokes.RemoveAll (i => i.target.gameObject == this);
 		}
@@ -171,7 +171,7 @@ namespace UnityEngine {
 			Engine.invokes.RemoveAll (i => i.target == this);
 		}
 
-		internal bool live { get { return !destroyed && enabled && gameObject.activeInHierarchy; } }
+		internal bool live { get { return !isDestroyed && enabled && gameObject.activeInHierarchy; } }
 
 		internal void Activated (bool on) {
 			if (Engine.loading)
@@ -180,7 +180,7 @@ namespace UnityEngine {
 				awoken = true;
 				Call ("Awake", new object[0]);
 			}
-			if (enabled && !destroyed)
+			if (enabled && !isDestroyed)
 				Call (on ? "OnEnable" : "OnDisable", new object[0]);
 		}
 
